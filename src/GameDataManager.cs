@@ -273,7 +273,7 @@ public class GameDataManager : UnityDoDesSingle<GameDataManager>
     public void AddLevelGrade(int i = 1)
     {
         UnityDoDesSingle<TaskManager>.Get.RefreshTask(new TaskArgs() { sign = "play", amount = 1 });
-        GameDataModel.AddLevelGrade();
+        GameDataModel.AddLevelGrade(i);
         JsonTool.Save(GameDataModel);
     }
 

@@ -1,0 +1,6 @@
+/// <summary>
+/// 打工挣钱
+/// </summary>
+public class GoWorkModel
+{
+}
