@@ -34,14 +34,14 @@ public class AndroidPermissionMgr : MonoBehaviour
             Get(permissionList[index], time);
         }
     }
-    void Get(string type, float time)
+    void Get(string type, float time, bool asked = false)
     {
-        if (!Permission.HasUserAuthorizedPermission(type))
+        if (!asked && !Permission.HasUserAuthorizedPermission(type))
         {
             Permission.RequestUserPermission(type);
             StartCoroutine(Check(type, time));
         }
-        else//已经获取到权限
+        else//已经获取到权限，或已请求过一次
         {
             if (index < permissionList.Count - 1)
             {
@@ -59,7 +59,7 @@ public class AndroidPermissionMgr : MonoBehaviour
     IEnumerator Check(string type, float time)
     {
         yield return new WaitForSeconds(time);
-        Get(type, time);
+        Get(type, time, true);
     }
 
 }

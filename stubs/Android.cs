@@ -52,19 +52,21 @@ namespace UnityEngine
 
 namespace UnityEngine.Android
 {
-    /// <summary>The device: the permissions granted. A request is granted at once, as a user tapping Allow.</summary>
+    /// <summary>The device: the permissions granted. A request is granted at once, as a user tapping Allow, unless it is in denied.</summary>
     public static class Permission
     {
         public static HashSet<string> granted = new HashSet<string>();
         public static List<string> requested = new List<string>();
+        public static HashSet<string> denied = new HashSet<string>();
 
         public static bool HasUserAuthorizedPermission(string permission) { return granted.Contains(permission); }
 
         public static void RequestUserPermission(string permission)
         {
-            Debug.Log("Permission asked and granted: " + permission);
+            Debug.Log("Permission asked: " + permission);
             requested.Add(permission);
-            granted.Add(permission);
+            if (!denied.Contains(permission))
+                granted.Add(permission);
         }
     }
 }

@@ -24,6 +24,7 @@ public static class Fresh
         GameManager.IsHaveJudgeInstall = false;
         Permission.granted.Clear();
         Permission.requested.Clear();
+        Permission.denied.Clear();
         return game;
     }
 }
@@ -52,6 +53,7 @@ public class StartTests : IDisposable
     {
         AndroidPermissionMgr.permissionList.Clear();
         Permission.granted.Add("android.permission.READ_EXTERNAL_STORAGE");
+        Permission.denied.Add("android.permission.WRITE_EXTERNAL_STORAGE");
         new GameObject().AddComponent<AndroidPermissionMgr>();
         Engine.Run(1);
         Assert.Equal(new[] { "android.permission.READ_PHONE_STATE", "android.permission.WRITE_EXTERNAL_STORAGE", "android.permission.ACCESS_FINE_LOCATION" }, Permission.requested);
