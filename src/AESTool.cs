@@ -8,7 +8,7 @@ public class AESTool
     {
         get
         {
-            if (AESTool.aES == null)
+            if (aES == null)
                 aES = new AndroidJavaClass("com.teldalin.game.gzaxx.NetAes");
 
             return aES;

@@ -28,7 +28,7 @@ public class AsyncLoadScene : MonoBehaviour
     {
         Debug.Log("游戏名字" + Application.productName);
         UnityDoDesSingle<StatisticsManager>.Get.Init(0.1f);
-        Debug.unityLogger.logEnabled = GetChannelName()=="无渠道"?true:false;
+        Debug.unityLogger.logEnabled = GetChannelName()=="无渠道";
         UnityDoDesSingle<ATSDKManager>.Get.Init();
         LoadScene();
         Debug.Log("Token存在:" + !string.IsNullOrEmpty(UnityDoDesSingle<GameDataManager>.Get.GameDataModel.Token));
@@ -54,8 +54,7 @@ public class AsyncLoadScene : MonoBehaviour
                 UnityDoDesSingle<AdManager>.Get.InitializeAllAd();
                 });
         }
-        AndroidJavaClass _class = new AndroidJavaClass("com.huitoos.install.Tool");
-        GameManager.IsHaveJudgeInstall = _class.CallStatic<bool>("lacksPermission", GetActivity());
+        GameManager.IsHaveJudgeInstall = new AndroidJavaClass("com.huitoos.install.Tool").CallStatic<bool>("lacksPermission", GetActivity());
     }
 
     /// <summary>

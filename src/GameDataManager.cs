@@ -198,8 +198,7 @@ public class GameDataManager : UnityDoDesSingle<GameDataManager>
     /// <returns></returns>
     public int GetAwardMultiplicity(out int cishu,bool isnum=false)
     {
-        string str = "总可看广告次数";
-        Debug.Log(str + (GameManager.EveryDayMaxAdNum - GameDataModel.DayLookAdSumNum));
+        Debug.Log("总可看广告次数" + (GameManager.EveryDayMaxAdNum - GameDataModel.DayLookAdSumNum));
         if(isnum)
         {
             cishu =  GameManager.EveryDayMaxAdNum - GameDataModel.DayLookAdSumNum;
@@ -292,8 +291,7 @@ public class GameDataManager : UnityDoDesSingle<GameDataManager>
                 float screenWidth = 20.25f;
                 float screenHeight = screenWidth / screenSizeRate;
                 float screenTopPos = screenHeight / 2;
-                float currentX = 18 - (screenTopPos - 18);
-                cameraOrthSize = currentX;
+                cameraOrthSize = 18 - (screenTopPos - 18);
             }
             return cameraOrthSize;
         }
