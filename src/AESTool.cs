@@ -3,15 +3,15 @@ using System.Security.Cryptography;
 using LitJson;
 public class AESTool
 {
-    static AndroidJavaClass aES;
+    static AndroidJavaClass aes;
     static AndroidJavaClass AES
     {
         get
         {
-            if (aES == null)
-                aES = new AndroidJavaClass("com.teldalin.game.gzaxx.NetAes");
+            if (aes == null)
+                aes = new AndroidJavaClass("com.teldalin.game.gzaxx.NetAes");
 
-            return aES;
+            return aes;
         }
     }
     public static string Encrypte(string str)

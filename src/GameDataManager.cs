@@ -367,7 +367,7 @@ public class GameDataManager : UnityDoDesSingle<GameDataManager>
         GameDataModel.bannerDayNum = 0;
 
         ///金蛋索引
-        GatherPrice.RoldenIndex = 0;
+        GatherPrice.GoldenIndex = 0;
         GatherPrice.GreenIndex = 0;
         GatherCore.DailyReset();
         JsonTool.Save(GameDataModel);
@@ -429,19 +429,19 @@ public class GameDataManager : UnityDoDesSingle<GameDataManager>
     {
         if (EverydayTaskDic.ContainsKey(id))
         {
-            TaskTest principalTask = EverydayTaskDic[id];
+            TaskTest taskTest = EverydayTaskDic[id];
 
             for (int i = 0; i < this.GameTaskModel.everydayTask.Count; i++)
             {
                 if (this.GameTaskModel.everydayTask[i].id == id)
                 {
-                    this.GameTaskModel.everydayTask[i].awardGold = principalTask.awardGold;
-                    this.GameTaskModel.everydayTask[i].hbMoney = principalTask.hbMoney;
+                    this.GameTaskModel.everydayTask[i].awardGold = taskTest.awardGold;
+                    this.GameTaskModel.everydayTask[i].hbMoney = taskTest.hbMoney;
                     return this.GameTaskModel.everydayTask[i];
                 }
             }
-            List<TaskCondition> taskConditions = ReturnCondition(principalTask);
-            return new Task { id = id, describe = principalTask.describe, condition = taskConditions, awardGold = principalTask.awardGold, hbMoney = principalTask.hbMoney };
+            List<TaskCondition> taskConditions = ReturnCondition(taskTest);
+            return new Task { id = id, describe = taskTest.describe, condition = taskConditions, awardGold = taskTest.awardGold, hbMoney = taskTest.hbMoney };
         }
         else
         {

@@ -3,7 +3,7 @@ public class GatherPrice
     /// <summary>
     /// 金蛋索引
     /// </summary>
-    public static int RoldenIndex;
+    public static int GoldenIndex;
     public static int GreenIndex;
 }
 
